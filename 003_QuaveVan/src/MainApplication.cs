@@ -2,7 +2,6 @@ using Android.App;
 using Android.Runtime;
 using Microsoft.Maui.Controls;
 using QuaveVan.Droid.Dependency;
-using QuaveVan.Droid.Firebase;
 using Plugin.FirebasePushNotifications;
 
 namespace QuaveVan;

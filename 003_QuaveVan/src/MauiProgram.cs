@@ -1,6 +1,8 @@
 using QuaveVan.Pages;
 using QuaveVan.Views;
+#if ANDROID
 using QuaveVan.Droid.Handlers;
+#endif
 using Plugin.FirebasePushNotifications;
 
 namespace QuaveVan;
@@ -18,8 +20,10 @@ public static class MauiProgram
             {
                 // Without these registrations the custom web view and the tabbed page would be
                 // drawn by the default handlers.
+#if ANDROID
                 handlers.AddHandler(typeof(DorbeRioWebView), typeof(Droid.Handlers.DorbeRioWebViewHandler));
                 handlers.AddHandler(typeof(TabbedPage), typeof(BadgedTabbedPageHandler));
+#endif
             })
             .ConfigureFonts(fonts =>
             {

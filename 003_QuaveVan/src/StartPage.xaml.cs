@@ -3,7 +3,6 @@ using QuaveVan.Models;
 using QuaveVan.Pages;
 
 #if ANDROID
-using QuaveVan.Platforms.Android.Helpers;
 using QuaveVan.Platforms.Android;
 #endif
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Threading.Tasks;
-using QuaveVan.Custom;
 using QuaveVan.Models;
 using System.Net.Http;
 

@@ -229,6 +229,7 @@ namespace QuaveVan.Helpers
 
         private static void WriteToConsole(string s)
         {
+            Console.WriteLine(s);
         }
     }
 }

@@ -16,7 +16,7 @@ public static class UIHelper
         {
             try
             {
-                Logger.Instance.Debug();
+                Logger.Instance.Debug("UIHelper");
 
                 if (title == null)
                     title = AppResources.Information;
@@ -29,13 +29,13 @@ public static class UIHelper
             }
             catch (Exception e)
             {
-                Logger.Instance.Error(e);
+                Logger.Instance.Error("UIHelper", e);
             }
         }
 
         public static async Task<bool> DisplayConfirm(string message, string title = null, string accept = null, string cancel = null)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (title == null)
                 title = AppResources.Question;
             if (accept == null)
@@ -50,7 +50,7 @@ public static class UIHelper
 
         public static async Task<string> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 return await Shell.Current.DisplayActionSheet(title, cancel, destruction, buttons);
             else
@@ -59,7 +59,7 @@ public static class UIHelper
 
         public static async Task PushAsync(ContentPage page, bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 await Shell.Current.CurrentPage.Navigation.PushAsync(page, animate);
             else
@@ -68,7 +68,7 @@ public static class UIHelper
 
         public static async Task PopAsync(bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 await Shell.Current.CurrentPage.Navigation.PopAsync(animate);
             else
@@ -77,7 +77,7 @@ public static class UIHelper
 
         public static async Task PopToRootAsync(bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 await Shell.Current.CurrentPage.Navigation.PopToRootAsync(animate);
             else
@@ -91,7 +91,7 @@ public static class UIHelper
         /// </summary>
         public static void PopDeferred(bool animate = false)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             var navigation = GetCurrentNavigation();
             if (navigation != null)
             {
@@ -104,19 +104,19 @@ public static class UIHelper
                     catch (Exception e)
                     {
                         // Errors are handled here because nothing awaits the queued work.
-                        ErrorHelper.ManageException(e);
+                        ErrorHelper.ManageException("UIHelper", e);
                     }
                 });
             }
             else
             {
-                Logger.Instance.Warn("navigation is null");
+                Logger.Instance.Warn("UIHelper", "navigation is null");
             }
         }
 
         public static async Task PushModalAsync(ContentPage page, bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 await Shell.Current.CurrentPage.Navigation.PushModalAsync(page, animate);
             else
@@ -125,7 +125,7 @@ public static class UIHelper
 
         public static async Task PopModalAsync(bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 await Shell.Current.CurrentPage.Navigation.PopModalAsync(animate);
             else
@@ -137,13 +137,13 @@ public static class UIHelper
         /// </summary>
         public static async Task NavigateTo(string route, bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             await Shell.Current.GoToAsync(route, animate);
         }
 
         public static async Task NavigateBack(bool animate = true)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             // ".." is the Shell relative route for one level back.
             await Shell.Current.GoToAsync("..", animate);
         }
@@ -153,7 +153,7 @@ public static class UIHelper
         /// </summary>
         public static void ReturnCommand(object obj)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (obj is Button)
             {
                 var b = obj as Button;
@@ -164,7 +164,7 @@ public static class UIHelper
 
         public static INavigation GetCurrentNavigation()
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 return Shell.Current.CurrentPage.Navigation;
             else
@@ -176,7 +176,7 @@ public static class UIHelper
         /// </summary>
         public static Page GetCurrentPage()
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (Shell.Current != null)
                 return Shell.Current.CurrentPage.Navigation.NavigationStack.Last();
             else
@@ -189,7 +189,7 @@ public static class UIHelper
         /// </summary>
         public static async Task TabReselected(TabbedPage tabbedPage)
         {
-            Logger.Instance.Debug();
+            Logger.Instance.Debug("UIHelper");
             if (tabbedPage != null)
             {
                 if (tabbedPage.CurrentPage is NavigationPage navigationPage)
@@ -208,11 +208,11 @@ public static class UIHelper
 
         public static bool IsInternalUrl(string url)
         {
-            Logger.Instance.Debug("url: " + url);
+            Logger.Instance.Debug("UIHelper", "url: " + url);
             // The check is case-sensitive.
             if (url.StartsWith(Configuration.Instance.Url))
             {
-                Logger.Instance.Debug("result: true (" + Configuration.Instance.Url + ")");
+                Logger.Instance.Debug("UIHelper", "result: true (" + Configuration.Instance.Url + ")");
                 return true;
             }
 
@@ -220,12 +220,12 @@ public static class UIHelper
             {
                 if (url.StartsWith(internalUrl))
                 {
-                    Logger.Instance.Debug("result: true (" + internalUrl + ")");
+                    Logger.Instance.Debug("UIHelper", "result: true (" + internalUrl + ")");
                     return true;
                 }
             }
 
-            Logger.Instance.Debug("result: false");
+            Logger.Instance.Debug("UIHelper", "result: false");
             return false;
         }
     }

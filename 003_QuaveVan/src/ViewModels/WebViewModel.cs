@@ -948,7 +948,7 @@ namespace QuaveVan.ViewModels
 
         private bool UpdateCart(object data)
         {
-            Logger.Instance.Debug(this, null, UPDATE_CART);
+            Logger.Instance.Debug(this, (string)null, UPDATE_CART);
 
             try
             {

@@ -1,0 +1,114 @@
+// Stand-in for Android's system web view behind a MAUI WebView: it loads the page, runs its
+// scripts in Jint with a jsBridge object as the app's Android handler adds one, raises Navigating
+// and Navigated, and answers EvaluateJavaScriptAsync and GoBack.
+using System.Text.RegularExpressions;
+using Jint;
+using Jint.Native;
+using Microsoft.Maui.Handlers;
+
+namespace AndroidHost;
+
+public class SystemWebView : ViewHandler<IWebView, object>, IWebViewDelegate
+{
+    static readonly HttpClient http = new();
+
+    static readonly PropertyMapper<IWebView, SystemWebView> Mapper = new()
+    {
+        [nameof(IWebView.Source)] = (handler, view) => view.Source?.Load(handler),
+    };
+
+    static readonly CommandMapper<IWebView, SystemWebView> Commands = new()
+    {
+        [nameof(IWebView.EvaluateJavaScriptAsync)] = (handler, view, request) =>
+            ((EvaluateJavaScriptAsyncRequest)request).SetResult(handler.Evaluate(((EvaluateJavaScriptAsyncRequest)request).Script)),
+        [nameof(IWebView.GoBack)] = (handler, view, _) => handler.GoBack(),
+    };
+
+    readonly Stack<string> history = new();
+    Engine engine = new();
+
+    public SystemWebView() : base(Mapper, Commands)
+    {
+    }
+
+    protected override object CreatePlatformView() => new object();
+
+    void IWebViewDelegate.LoadUrl(string url) => Load(url, WebNavigationEvent.NewPage);
+
+    void IWebViewDelegate.LoadHtml(string html, string baseUrl) => throw new NotSupportedException("LoadHtml");
+
+    async void Load(string url, WebNavigationEvent navigationEvent)
+    {
+        if (string.IsNullOrEmpty(url) || VirtualView.Navigating(navigationEvent, url))
+            return;
+        if (navigationEvent == WebNavigationEvent.NewPage)
+            history.Push(url);
+        Console.WriteLine("WebView loads " + url);
+        var result = WebNavigationResult.Success;
+        try
+        {
+            var address = url.Split('#')[0];
+            var page = await Read(address);
+            engine = new Engine();
+            engine.SetValue("__print", new Action<string>(text => Console.WriteLine("console.log: " + text)));
+            engine.SetValue("__invokeAction", new Action<string>(data =>
+                MainThread.BeginInvokeOnMainThread(async () => await ((QuaveVan.Views.DorbeRioWebView)VirtualView).InvokeFunction(data))));
+            engine.SetValue("__href", url);
+            engine.SetValue("__hash", url.Contains('#') ? url.Substring(url.IndexOf('#')) : "");
+            engine.Execute(@"var window = this;
+                var location = { href: __href, hash: __hash };
+                var console = { log: function () { __print(Array.prototype.map.call(arguments, function (a) { return typeof a === 'object' ? JSON.stringify(a) : String(a); }).join(' ')); } };
+                var jsBridge = { invokeAction: function (data) { __invokeAction(String(data)); } };");
+            foreach (Match script in Regex.Matches(page, @"<script\b([^>]*)>(.*?)</script>", RegexOptions.Singleline | RegexOptions.IgnoreCase))
+            {
+                var src = Regex.Match(script.Groups[1].Value, @"src\s*=\s*[""']([^""']+)[""']");
+                var code = src.Success ? await Read(Resolve(address, src.Groups[1].Value)) : script.Groups[2].Value;
+                engine.Execute(code);
+            }
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("WebView failed to load " + url + ": " + e.Message);
+            result = WebNavigationResult.Failure;
+        }
+        VirtualView.Navigated(navigationEvent, url, result);
+    }
+
+    static async Task<string> Read(string address)
+    {
+        if (address.StartsWith("http://") || address.StartsWith("https://"))
+            return await http.GetStringAsync(address);
+        return await File.ReadAllTextAsync(address.StartsWith("file://") ? new Uri(address).LocalPath : address);
+    }
+
+    static string Resolve(string address, string src)
+    {
+        if (address.StartsWith("http://") || address.StartsWith("https://") || address.StartsWith("file://"))
+            return new Uri(new Uri(address), src).ToString();
+        return Path.Combine(Path.GetDirectoryName(address), src);
+    }
+
+    /// <summary>As Android's evaluateJavascript: the JSON text of the value, "null" for undefined or an error.</summary>
+    string Evaluate(string script)
+    {
+        try
+        {
+            var value = engine.Evaluate(script);
+            var json = engine.Invoke(engine.GetValue("JSON").AsObject().Get("stringify"), value);
+            return json.IsUndefined() ? "null" : json.AsString();
+        }
+        catch (Exception e)
+        {
+            Console.WriteLine("WebView script failed: " + e.Message);
+            return "null";
+        }
+    }
+
+    void GoBack()
+    {
+        if (history.Count < 2)
+            return;
+        history.Pop();
+        Load(history.Peek(), WebNavigationEvent.Back);
+    }
+}
