@@ -1,3 +1,4 @@
+using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using AndroidHost;
@@ -31,6 +32,24 @@ public class PhoneFixture : IDisposable
             Server.Files["/" + Path.GetFileName(file)] = File.ReadAllBytes(file);
         Server.Files["/"] = Server.Files["/index.html"];
         Configuration.Instance.Url = Server.Url;
+    }
+
+    /// <summary>
+    /// Serves the stand-in web app as the zip of the folder "app", as a local copy is published,
+    /// with a base href and a module script as a built web app has them.
+    /// </summary>
+    public void ServeAppZip()
+    {
+        var zip = new MemoryStream();
+        using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+        {
+            using (var writer = new StreamWriter(archive.CreateEntry("app/index.html").Open()))
+                writer.Write("<html><head><base href=\"/app/\"></head><body><script type=\"module\" src=\"app.js\"></script></body></html>");
+            using (var stream = archive.CreateEntry("app/app.js").Open())
+                stream.Write(Server.Files["/app.js"]);
+            archive.CreateEntry("__MACOSX/app/._index.html");
+        }
+        Server.Files["/app.zip"] = zip.ToArray();
     }
 
     public Task Run(Action action) => Phone.MainThread.Run(() => { action(); return Task.CompletedTask; });

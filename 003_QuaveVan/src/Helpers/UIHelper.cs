@@ -216,6 +216,13 @@ public static class UIHelper
                 return true;
             }
 
+            // In local mode the web app is the copy at IndexPath, loaded from disk.
+            if (Configuration.Instance.IsLocal && !string.IsNullOrEmpty(Configuration.Instance.IndexPath) && url.StartsWith(Configuration.Instance.IndexPath))
+            {
+                Logger.Instance.Debug("UIHelper", "result: true (" + Configuration.Instance.IndexPath + ")");
+                return true;
+            }
+
             foreach (var internalUrl in Configuration.Instance.InternalUrls)
             {
                 if (url.StartsWith(internalUrl))

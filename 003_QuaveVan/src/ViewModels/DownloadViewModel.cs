@@ -103,10 +103,9 @@ namespace QuaveVan.ViewModels
                 //base replace
                 string indexFilePath = $"{FileSystem.AppDataDirectory}/{dirName}/{"index.html"}";
                 string content = File.ReadAllText(indexFilePath);
-                // The greedy pattern runs to the last '>' on the base tag's line, and that whole
-                // span becomes <base href="./"/>. Relative links then resolve inside the local
-                // folder.
-                content = Regex.Replace(content, "<base href=(.)*>", "<base href=\"./\"/>");
+                // The base tag becomes <base href="./"/>. Relative links then resolve inside the
+                // local folder.
+                content = Regex.Replace(content, "<base href=[^>]*>", "<base href=\"./\"/>");
                 if (Device.RuntimePlatform == Device.Android)
                 {
                     content = content.Replace("type=\"module\"", "type=\"text/javascript\"");
@@ -162,7 +161,7 @@ namespace QuaveVan.ViewModels
                         {
                             indexPath = path;
                             string content = File.ReadAllText(path);
-                            content = Regex.Replace(content, "<base href=(.)*>", "<base href=\"./\"/>");
+                            content = Regex.Replace(content, "<base href=[^>]*>", "<base href=\"./\"/>");
                             if (Device.RuntimePlatform == Device.Android)
                             {
                                 content = content.Replace("type=\"module\"", "type=\"text/javascript\"");

@@ -54,7 +54,7 @@ namespace QuaveVan.ViewModels
         {
             get
             {
-                return (MainViewModel)Application.Current.MainPage.BindingContext;
+                return Application.Current.MainPage.BindingContext as MainViewModel;
             }
         }
         protected string _badge = string.Empty;
