@@ -1185,7 +1185,7 @@ namespace QuaveVan.ViewModels
 
                 try
                 {
-                    WeakReferenceMessenger.Default.Send(Uri, "MESSAGING_CENTER_WEB_VIEW_RELOAD");
+                    WeakReferenceMessenger.Default.Send(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD");
                 }
                 catch (TargetInvocationException e)
                 {
