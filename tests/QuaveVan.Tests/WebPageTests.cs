@@ -56,6 +56,25 @@ public class WebPageTests : TestWebApp
     }
 
     [Fact]
+    public async Task DevelopmentModeAddsTheReloadAndConfigurationButtons()
+    {
+        QuaveVan.Models.Configuration.Instance.IsDevelopment = true;
+        try
+        {
+            await ShowMainPage();
+            var bar = TitleBar(Tab(0));
+            Assert.True(bar[^2].IsVisible);
+            Assert.True(bar[^1].IsVisible);
+            await phone.Run(() => Tap(bar[^1]));
+            Assert.IsType<ConfigurationPage>(((NavigationPage)phone.Phone.Window.Page).RootPage);
+        }
+        finally
+        {
+            QuaveVan.Models.Configuration.Instance.IsDevelopment = false;
+        }
+    }
+
+    [Fact]
     public async Task BackWithoutTheWebAppsGoBackGoesBackInTheWebView()
     {
         await ShowMainPage();
