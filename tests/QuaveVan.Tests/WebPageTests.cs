@@ -75,6 +75,19 @@ public class WebPageTests : TestWebApp
     }
 
     [Fact]
+    public async Task ReselectingATabNavigatesItsWebAppToTheRootOnlyAwayFromIt()
+    {
+        await ShowMainPage();
+        var home = Tab(0);
+        await Call(home, "ViewInit", "'list'");
+        await phone.Run(() => QuaveVan.Helpers.UIHelper.TabReselected(main));
+        Assert.Empty(await Calls(home));
+        await Call(home, "ViewInit", "'detail'");
+        await phone.Run(() => QuaveVan.Helpers.UIHelper.TabReselected(main));
+        Assert.Equal(new[] { "NavigateRoot \"home\"" }, await Calls(home));
+    }
+
+    [Fact]
     public async Task BackWithoutTheWebAppsGoBackGoesBackInTheWebView()
     {
         await ShowMainPage();

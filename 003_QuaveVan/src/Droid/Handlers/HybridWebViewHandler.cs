@@ -7,15 +7,32 @@ using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
 using QuaveVan.Helpers;
 using QuaveVan.ViewModels;
+using HybridWebView = QuaveVan.Views.HybridWebView;
 using System;
 
 namespace QuaveVan.Droid.Handlers
 {
-    public class CustomWebViewClient : WebViewClient
+    public class CustomWebViewClient : MauiWebViewClient
     {
-        public CustomWebViewClient()
+        private readonly WebViewHandler handler;
+
+        public CustomWebViewClient(WebViewHandler handler) : base(handler)
         {
             Logger.Instance.Debug(this);
+            this.handler = handler;
+        }
+
+        /// <summary>
+        /// The web view's render process is gone: its route is reported, so that the next resume
+        /// rebuilds MainPage.
+        /// </summary>
+        public override bool OnRenderProcessGone(global::Android.Webkit.WebView view, RenderProcessGoneDetail detail)
+        {
+            var route = ((handler.VirtualView as BindableObject)?.BindingContext as WebViewModel)?.Route;
+            Logger.Instance.Debug(this, "route: " + route);
+
+            WeakReferenceMessenger.Default.Send(route, "MESSAGING_CENTER_CONTENT_PROCESS_DID_TERMINATE");
+            return true;
         }
     }
 
@@ -70,7 +87,7 @@ namespace QuaveVan.Droid.Handlers
                         }
                     });
 
-                platformView.SetWebViewClient(new CustomWebViewClient());
+                platformView.SetWebViewClient(new CustomWebViewClient(this));
 
                 // callbacks from javascript
                 platformView.AddJavascriptInterface(new JSBridge(this), "jsBridge");
@@ -156,6 +173,78 @@ namespace QuaveVan.Droid.Handlers
                     }
                 });
             }
+        }
+    }
+
+    public class HybridWebViewHandler : WebViewHandler
+    {
+        private WebViewModel? webViewModel;
+
+        protected override Android.Webkit.WebView CreatePlatformView()
+        {
+            Logger.Instance.Debug(this);
+
+            var webView = base.CreatePlatformView();
+            webView.Settings.JavaScriptEnabled = true;
+            webView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
+
+            return webView;
+        }
+
+        protected override void ConnectHandler(Android.Webkit.WebView platformView)
+        {
+            Logger.Instance.Debug(this);
+
+            base.ConnectHandler(platformView);
+
+            if (VirtualView is not null)
+            {
+                webViewModel = (VirtualView as HybridWebView).BindingContext as WebViewModel;
+                WeakReferenceMessenger.Default.Register<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, uri) =>
+                {
+                    if (this.webViewModel == uri)
+                    {
+                        this.ClearCache(platformView);
+                        platformView.LoadUrl(platformView.Url);
+                    }
+
+                    return;
+                });
+
+                platformView.SetWebViewClient(new CustomWebViewClient(this));
+                platformView.AddJavascriptInterface(new JSBridge(this), "jsBridge");
+
+                var uri = (VirtualView as HybridWebView).Uri;
+                if (!string.IsNullOrEmpty(uri))
+                {
+                    if (!uri.StartsWith("http"))
+                    {
+                        platformView.Settings.AllowFileAccess = true;
+                        platformView.Settings.AllowContentAccess = true;
+                        platformView.Settings.AllowFileAccessFromFileURLs = true;
+                        platformView.Settings.AllowUniversalAccessFromFileURLs = true;
+
+                        platformView.LoadUrl("file://" + uri);
+                    }
+                    else
+                    {
+                        platformView.LoadUrl(uri);
+                    }
+                }
+            }
+        }
+
+        private void ClearCache(Android.Webkit.WebView webView)
+        {
+            Logger.Instance.Debug(this);
+            webView.ClearCache(true);
+        }
+
+        protected override void DisconnectHandler(Android.Webkit.WebView platformView)
+        {
+            Logger.Instance.Debug(this);
+            WeakReferenceMessenger.Default.Unregister<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD");
+            base.DisconnectHandler(platformView);
         }
     }
 }
