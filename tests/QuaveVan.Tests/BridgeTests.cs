@@ -121,6 +121,23 @@ public class BridgeTests : TestWebApp
     }
 
     [Fact]
+    public async Task WizardAndStartSwitchBetweenTheWizardAndTheMainPage()
+    {
+        // Each leaves the page that called it, so its promise is not awaited.
+        await ShowMainPage();
+        await Js(Tab(0), "send('Wizard', null)");
+        var wizard = await phone.WaitForPage<QuaveVan.Pages.WebPage>();
+        Assert.Equal("wizard", wizard.Route);
+        Assert.False(Configuration.Instance.IsWizardShown);
+
+        await PhoneFixture.WaitFor(() => wizard.ViewModel.IsWebAppReady);
+        await Js(wizard, "send('Start', null)");
+        await phone.WaitForPage<QuaveVan.Pages.MainPage>();
+        Assert.True(Configuration.Instance.IsWizardShown);
+        Configuration.Instance.IsWizardShown = false;
+    }
+
+    [Fact]
     public async Task HistoryFollowsViewInitAndViewDestroy()
     {
         await ShowMainPage();

@@ -60,8 +60,13 @@ send('SetWebAppReady', null);
     protected async Task<JObject> Call(WebPage page, string key, string payload = "null")
     {
         var id = await Js(page, $"send('{key}', {payload})");
-        string answer = null;
-        await PhoneFixture.WaitFor(() => (answer = Js(page, $"results['{id}']").GetAwaiter().GetResult()) != null);
+        string answer;
+        for (var waited = 0; (answer = await Js(page, $"results['{id}']")) == null; waited += 20)
+        {
+            if (waited > 10000)
+                throw new TimeoutException(key);
+            await Task.Delay(20);
+        }
         return JObject.Parse(answer);
     }
 
