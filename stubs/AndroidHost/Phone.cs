@@ -87,8 +87,6 @@ public class Phone
         page.Appearing += OnAppearing;
         if (page.Handler == null)
             Attach(page, new PageHandler());
-        foreach (var descendant in page.GetVisualTreeDescendants().OfType<DorbeRioWebView>().Where(v => v.Handler == null))
-            Attach(descendant, new SystemWebView());
         page.Appearing -= OnAppearing;
         if (!appeared)
             page.SendAppearing();
