@@ -96,13 +96,24 @@ public class BridgeTests : TestWebApp
     [Fact]
     public async Task BadgesAndCartGoToTheirTabs()
     {
-        await ShowMainPage();
+        // The profile tab has a badge of its own.
+        var tabs = Configuration.Instance.Tabs;
+        Configuration.Instance.Tabs = tabs.Select(tab => new TabInfo { Name = tab.Name, Title = tab.Title, Route = tab.Route, HasBadge = tab.HasBadge || tab.Name == "profile" }).ToList();
+        try
+        {
+            await ShowMainPage();
+        }
+        finally
+        {
+            Configuration.Instance.Tabs = tabs;
+        }
         await Call(Tab(3), "SetCartBadge", "'2'");
         Assert.Equal("2", Views.Badge.TabBadge.GetBadgeText(main.Children[2]));
         await Call(Tab(3), "SetCartBadge", "null");
         Assert.Equal("", Views.Badge.TabBadge.GetBadgeText(main.Children[2]));
-        await Call(Tab(3), "SetBadge", "'new'");
-        Assert.Equal("new", Tab(3).ViewModel.Badge);
+        await Call(Tab(3), "SetBadge", "'7'");
+        Assert.Equal("7", Views.Badge.TabBadge.GetBadgeText(main.Children[3]));
+        Assert.Equal("", Views.Badge.TabBadge.GetBadgeText(main.Children[2]));
 
         await Call(Tab(0), "UpdateCart");
         await Call(Tab(0), "BroadcastSend", "{ text: 'hi' }");

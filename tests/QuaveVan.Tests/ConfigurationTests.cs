@@ -35,13 +35,24 @@ public class ConfigurationTests : IDisposable
         var page = ((NavigationPage)phone.Phone.Window.Page).RootPage;
         var entries = page.GetVisualTreeDescendants().OfType<Entry>().ToList();
         Assert.Equal(phone.Server.Url, entries[0].Text);
-        Assert.Contains("\"tabs\"", page.GetVisualTreeDescendants().OfType<Label>().First().Text);
+        var labels = page.GetVisualTreeDescendants().OfType<Label>().ToList();
+        Assert.Contains("\"tabs\"", labels.Last().Text);
+        var switches = page.GetVisualTreeDescendants().OfType<Switch>().ToList();
 
+        // A tap on the Local and Download labels flips their switches.
+        void Tap(Label label) => ((TapGestureRecognizer)label.GestureRecognizers[0]).Command.Execute(null);
         await phone.Run(() =>
         {
             entries[1].Text = "example.com";
-            viewModel.ToggleIsLocalCommand.Execute(null);
-            viewModel.ToggleIsLocalCommand.Execute(null);
+            Tap(labels[0]);
+            Tap(labels[1]);
+        });
+        Assert.True(switches[0].IsToggled && Configuration.Instance.IsLocal);
+        Assert.True(switches[1].IsToggled && Configuration.Instance.IsDownload);
+        await phone.Run(() =>
+        {
+            Tap(labels[0]);
+            Tap(labels[1]);
             viewModel.StartCommand.Execute(null);
         });
 
@@ -56,9 +67,10 @@ public class ConfigurationTests : IDisposable
     public async Task StartGoesToTheDownloadOnlyWhenTheLocalCopyIsMissingOrAskedFor()
     {
         var viewModel = await ShowConfigurationPage();
+        var switches = ((NavigationPage)phone.Phone.Window.Page).RootPage.GetVisualTreeDescendants().OfType<Switch>().ToList();
         phone.ServeAppZip();
         viewModel.Url = phone.Server.Url + "app";
-        viewModel.IsLocal = true;
+        await phone.Run(() => switches[0].IsToggled = true);
         // Each download ends on the main page.
         async Task<Type> Start()
         {
@@ -74,7 +86,7 @@ public class ConfigurationTests : IDisposable
         Configuration.Instance.IndexPath = index + ".gone";
         Assert.Equal(typeof(DownloadPage), await Start());
         Assert.Equal(index, Configuration.Instance.IndexPath);
-        viewModel.IsDownload = true;
+        await phone.Run(() => switches[1].IsToggled = true);
         Assert.Equal(typeof(DownloadPage), await Start());
     }
 

@@ -127,8 +127,9 @@ namespace QuaveVan.Pages
                 // Whether the tab has a badge to display
                 if (tabInfo.HasBadge)
                 {
-                    // Adds the binding to reflect changes on the badge
-                    tabPage.SetBinding(Views.Badge.TabBadge.BadgeTextProperty, new Binding(nameof(ViewModel.CartBadge)));
+                    // Adds the binding to reflect changes on the badge: the cart tab shows the cart
+                    // count, any other tab the badge its own web app sets.
+                    tabPage.SetBinding(Views.Badge.TabBadge.BadgeTextProperty, tabInfo.Name == "cart" ? new Binding(nameof(ViewModel.CartBadge)) : new Binding(nameof(WebViewModel.Badge), source: webPage.ViewModel));
                     // Badge bindings resolve against the page's binding context, the
                     // MainViewModel, so color changes there update the badge.
                     tabPage.SetBinding(Views.Badge.TabBadge.BadgeColorProperty, new Binding(nameof(ViewModel.ColorBadgeBackground)));
