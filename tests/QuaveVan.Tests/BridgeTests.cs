@@ -187,14 +187,20 @@ public class BridgeTests : TestWebApp
         var reloaded = new List<WebViewModel>();
         var recipient = new object();
         WeakReferenceMessenger.Default.Register<WebViewModel, string>(recipient, "MESSAGING_CENTER_WEB_VIEW_RELOAD", (_, viewModel) => reloaded.Add(viewModel));
+        var loaded = new List<string>();
+        home.WebView.Navigated += (_, e) => loaded.Add(e.Url);
         try
         {
+            // The web app leaves a mark of NavigateRoot that outlives the reload of its page.
+            await Js(home, "window.NG.NavigateRoot = function (route) { send('SetTitle', 'root ' + route); }");
             await Call(home, "ViewInit", "'list'");
             await Call(home, "WebReload");
-            await phone.Run(() => { });
+            await PhoneFixture.WaitFor(() => loaded.Count == 1);
             Assert.Empty(home.ViewModel.History);
             Assert.Equal(new[] { home.ViewModel }, reloaded);
-            Assert.Contains("NavigateRoot \"home\"", await Calls(home));
+            Assert.Equal(home.WebView.Uri, loaded[0]);
+            Assert.Equal("root home", home.ViewModel.Title);
+            Assert.Empty(await Calls(home));
         }
         finally
         {

@@ -111,9 +111,18 @@ public class WebPageTests : TestWebApp
         var content = (AbsoluteLayout)home.Content;
         var (loading, failed) = ((View)content.Children[1], (View)content.Children[2]);
 
+        var loaded = new List<string>();
+        home.WebView.Navigated += (_, e) => loaded.Add(e.Url);
         await phone.Run(() => home.WebView.Source = "https://outside.example/page");
         Assert.Equal("https://outside.example/page", phone.Phone.Device.OpenedUrls.Last());
         Assert.False(loading.IsVisible);
+
+        // The web app's own navigation: outside opened on the device, inside loaded.
+        await Js(home, "location.href = 'https://outside.example/other'");
+        await PhoneFixture.WaitFor(() => phone.Phone.Device.OpenedUrls.Last() == "https://outside.example/other");
+        await Js(home, "location.href = '#/inside'");
+        await PhoneFixture.WaitFor(() => loaded.Count == 1);
+        Assert.Equal(phone.Server.Url + "bridge/#/inside", loaded[0]);
 
         var shown = await phone.Run(() =>
         {
@@ -126,8 +135,13 @@ public class WebPageTests : TestWebApp
 
         await phone.Run(() => home.WebView.Source = phone.Server.Url + "bridge/missing");
         await PhoneFixture.WaitFor(() => failed.IsVisible);
+        // Reload loads the page again: with the server back, the panel stays hidden.
+        phone.Server.Files["/bridge/missing"] = phone.Server.Files["/bridge/"];
         var reload = failed.GetVisualTreeDescendants().OfType<Button>().Single();
         await phone.Run(() => reload.Command.Execute(null));
+        Assert.False(failed.IsVisible);
+        await PhoneFixture.WaitFor(() => loaded.Count == 4);
+        Assert.Equal(phone.Server.Url + "bridge/missing", loaded[3]);
         Assert.False(failed.IsVisible);
     }
 }
