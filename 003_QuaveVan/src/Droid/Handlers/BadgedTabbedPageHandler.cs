@@ -1,7 +1,6 @@
 using System.ComponentModel;
-using AndroidX.ViewPager2.Widget;
 using Google.Android.Material.BottomNavigation;
-using Microsoft.Maui.Controls.Handlers;
+using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
 using QuaveVan.Helpers;
 using QuaveVan.Platforms.Android.Handlers;
@@ -14,29 +13,31 @@ namespace QuaveVan.Droid.Handlers
     /// Tabbed page handler that shows each tab's TabBadge on its bottom navigation item, and sends a
     /// tap on the selected tab to UIHelper.TabReselected.
     /// </summary>
-    public class BadgedTabbedPageHandler : TabbedPageHandler
+    public class BadgedTabbedPageHandler : TabbedViewHandler
     {
         private BottomNavigationView bottomNavigationView;
 
-        protected override void ConnectHandler(ViewPager2 platformView)
+        private TabbedPage TabbedPage => (TabbedPage)VirtualView;
+
+        protected override void ConnectHandler(global::Android.Views.View platformView)
         {
             Logger.Instance.Debug(this);
 
             base.ConnectHandler(platformView);
 
-            VirtualView.Appearing += TabbedPage_Appearing;
-            foreach (var page in VirtualView.Children)
+            TabbedPage.Appearing += TabbedPage_Appearing;
+            foreach (var page in TabbedPage.Children)
             {
                 page.PropertyChanged += Tab_PropertyChanged;
             }
         }
 
-        protected override void DisconnectHandler(ViewPager2 platformView)
+        protected override void DisconnectHandler(global::Android.Views.View platformView)
         {
             Logger.Instance.Debug(this);
 
-            VirtualView.Appearing -= TabbedPage_Appearing;
-            foreach (var page in VirtualView.Children)
+            TabbedPage.Appearing -= TabbedPage_Appearing;
+            foreach (var page in TabbedPage.Children)
             {
                 page.PropertyChanged -= Tab_PropertyChanged;
             }
@@ -45,16 +46,16 @@ namespace QuaveVan.Droid.Handlers
         }
 
         /// <summary>
-        /// The bottom navigation view is in the window once the tabbed page appears.
+        /// The tabbed page's manager holds the bottom navigation view once the page appears.
         /// </summary>
         private void TabbedPage_Appearing(object sender, EventArgs e)
         {
             Logger.Instance.Debug(this);
 
-            bottomNavigationView = FindBottomNavigationView(MainActivity.Instance?.Window?.DecorView);
-            bottomNavigationView?.SetOnItemReselectedListener(new NavigationItemReselectedListener(VirtualView));
+            bottomNavigationView = TabbedPage.TabbedPageManager?.BottomNavigationView;
+            bottomNavigationView?.SetOnItemReselectedListener(new NavigationItemReselectedListener(TabbedPage));
 
-            foreach (var page in VirtualView.Children)
+            foreach (var page in TabbedPage.Children)
             {
                 UpdateBadge(page);
             }
@@ -72,7 +73,7 @@ namespace QuaveVan.Droid.Handlers
 
         private void UpdateBadge(Page page)
         {
-            var index = VirtualView.Children.IndexOf(page);
+            var index = TabbedPage.Children.IndexOf(page);
             if (bottomNavigationView == null || index < 0 || index >= bottomNavigationView.Menu.Size())
             {
                 return;
@@ -90,28 +91,6 @@ namespace QuaveVan.Droid.Handlers
             badge.Text = text;
             badge.BackgroundColor = TabBadge.GetBadgeColor(page).ToPlatform().ToArgb();
             badge.BadgeTextColor = TabBadge.GetBadgeTextColor(page).ToPlatform().ToArgb();
-        }
-
-        private static BottomNavigationView FindBottomNavigationView(global::Android.Views.View view)
-        {
-            if (view is BottomNavigationView bottomNavigationView)
-            {
-                return bottomNavigationView;
-            }
-
-            if (view is global::Android.Views.ViewGroup viewGroup)
-            {
-                for (var i = 0; i < viewGroup.ChildCount; i++)
-                {
-                    var found = FindBottomNavigationView(viewGroup.GetChildAt(i));
-                    if (found != null)
-                    {
-                        return found;
-                    }
-                }
-            }
-
-            return null;
         }
     }
 }

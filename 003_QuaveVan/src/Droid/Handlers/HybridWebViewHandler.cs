@@ -44,7 +44,20 @@ namespace QuaveVan.Droid.Handlers
     /// </summary>
     public class DorbeRioWebViewHandler : WebViewHandler
     {
+        /// <summary>
+        /// WebViewHandler's mapper sets its own web view client after ConnectHandler: this entry
+        /// sets the CustomWebViewClient in its place.
+        /// </summary>
+        public static readonly IPropertyMapper<IWebView, DorbeRioWebViewHandler> DorbeRioMapper = new PropertyMapper<IWebView, DorbeRioWebViewHandler>(Mapper)
+        {
+            [nameof(WebViewClient)] = (handler, view) => handler.PlatformView.SetWebViewClient(new CustomWebViewClient(handler)),
+        };
+
         private WebViewModel webViewModel;
+
+        public DorbeRioWebViewHandler() : base(DorbeRioMapper)
+        {
+        }
 
         /// <summary>
         /// Create the native web view
@@ -86,8 +99,6 @@ namespace QuaveVan.Droid.Handlers
                             platformView.LoadUrl(platformView.Url);
                         }
                     });
-
-                platformView.SetWebViewClient(new CustomWebViewClient(this));
 
                 // callbacks from javascript
                 platformView.AddJavascriptInterface(new JSBridge(this), "jsBridge");
