@@ -142,6 +142,8 @@ public class WebPageTests : TestWebApp
         Assert.False(failed.IsVisible);
         await PhoneFixture.WaitFor(() => loaded.Count == 4);
         Assert.Equal(phone.Server.Url + "bridge/missing", loaded[3]);
+        // The reloaded web app's own calls run before the panel is checked.
+        await phone.Run(() => { });
         Assert.False(failed.IsVisible);
     }
 }
