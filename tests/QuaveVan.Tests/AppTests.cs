@@ -71,7 +71,9 @@ public class AppTests
     {
         Assert.NotNull(NLog.LogManager.Configuration.FindTargetByName<ConsoleTarget>("console"));
         var log = new MemoryTarget("test") { Layout = "${level} ${logger} ${message}" };
-        NLog.LogManager.Configuration.AddRuleForAllLevels(log);
+        // Only this test's loggers: web apps of earlier tests may still be logging.
+        NLog.LogManager.Configuration.AddRuleForAllLevels(log, "QuaveVan.Tests.AppTests");
+        NLog.LogManager.Configuration.AddRuleForAllLevels(log, "Download");
         NLog.LogManager.ReconfigExistingLoggers();
         try
         {
@@ -80,9 +82,9 @@ public class AppTests
             Logger.Instance.Error(this, new InvalidOperationException("broken"));
             Assert.Equal(new[]
             {
-                "Debug QuaveVan.Tests.AppTests LoggerIsConfiguredFromTheEmbeddedFileAndNamesClassMethodAndLine (78): hello",
+                "Debug QuaveVan.Tests.AppTests LoggerIsConfiguredFromTheEmbeddedFileAndNamesClassMethodAndLine (80): hello",
                 "Warn Download Fetch",
-                "Error QuaveVan.Tests.AppTests LoggerIsConfiguredFromTheEmbeddedFileAndNamesClassMethodAndLine (80): broken",
+                "Error QuaveVan.Tests.AppTests LoggerIsConfiguredFromTheEmbeddedFileAndNamesClassMethodAndLine (82): broken",
             }, log.Logs);
         }
         finally

@@ -194,7 +194,8 @@ public class BridgeTests : TestWebApp
             // The web app leaves a mark of NavigateRoot that outlives the reload of its page.
             await Js(home, "window.NG.NavigateRoot = function (route) { send('SetTitle', 'root ' + route); }");
             await Call(home, "ViewInit", "'list'");
-            await Call(home, "WebReload");
+            // The page is loaded again, so the promise is not awaited.
+            await Js(home, "send('WebReload', null)");
             await PhoneFixture.WaitFor(() => loaded.Count == 1);
             Assert.Empty(home.ViewModel.History);
             Assert.Equal(new[] { home.ViewModel }, reloaded);
