@@ -63,6 +63,9 @@ public class SystemWebView : ViewHandler<IWebView, object>, IWebViewDelegate
         if (navigationEvent == WebNavigationEvent.NewPage)
             history.Push(url);
         Console.WriteLine("WebView loads " + url);
+        // As on the phone, the page loads in a later turn of the main loop, even when its fetch
+        // is already done.
+        await Task.Yield();
         var result = WebNavigationResult.Success;
         try
         {
