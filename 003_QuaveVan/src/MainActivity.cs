@@ -38,8 +38,9 @@ public class MainActivity : MauiAppCompatActivity
         // shared error handler.
         AndroidEnvironment.UnhandledExceptionRaiser += UnhandledExceptionRaiser;
 
-        // This enables WebView debugging in Google Chrome's DevTools for all WebViews in the app.
-        Android.Webkit.WebView.SetWebContentsDebuggingEnabled(true);
+        // This enables WebView debugging in Google Chrome's DevTools for all WebViews in the app,
+        // in debuggable builds only.
+        Android.Webkit.WebView.SetWebContentsDebuggingEnabled((ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0);
 
         // Night mode is forced off, so the light colours defined in App.xaml always apply.
         AppCompatDelegate.DefaultNightMode = AppCompatDelegate.ModeNightNo;
@@ -48,6 +49,15 @@ public class MainActivity : MauiAppCompatActivity
 
         // This runs after base.OnCreate; the client is built with this activity as its context.
         InitGoogleSignIn();
+    }
+
+    protected override void OnDestroy()
+    {
+        // The handler added in OnCreate is removed, so a destroyed activity is neither kept nor
+        // called.
+        AndroidEnvironment.UnhandledExceptionRaiser -= UnhandledExceptionRaiser;
+
+        base.OnDestroy();
     }
 
     private void UnhandledExceptionRaiser(object sender, RaiseThrowableEventArgs e)

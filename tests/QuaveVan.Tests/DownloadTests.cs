@@ -53,11 +53,16 @@ public class DownloadTests : IDisposable
     public async Task DownloadAppZipAnswersNullWhenTheServerFails()
     {
         Configuration.Instance.Url = phone.Server.Url + "missing";
+        var oldCopy = Path.Combine(FileSystem.AppDataDirectory, "missing", "index.html");
+        Directory.CreateDirectory(Path.GetDirectoryName(oldCopy));
+        File.WriteAllText(oldCopy, "old copy");
         var shown = phone.Phone.Dialogs.Count;
         var path = await phone.Run(() => new DownloadViewModel().DownloadAppZip());
         Assert.Null(path);
         await PhoneFixture.WaitFor(() => phone.Phone.Dialogs.Count > shown);
         Assert.StartsWith("Error: An error occurred.", phone.Phone.Dialogs[shown]);
+        // The server's error page is not taken for the archive, so the local copy stays.
+        Assert.True(File.Exists(oldCopy));
     }
 
     [Fact]

@@ -84,7 +84,7 @@ public class PhoneFixture : IDisposable
     public void Dispose() => Server.Dispose();
 }
 
-/// <summary>A web server on this machine: each path answers its bytes, else 404.</summary>
+/// <summary>A web server on this machine: each path answers its bytes, else 404 with a short page.</summary>
 public class WebServer : IDisposable
 {
     readonly HttpListener listener = new();
@@ -119,6 +119,8 @@ public class WebServer : IDisposable
                 else
                 {
                     context.Response.StatusCode = 404;
+                    context.Response.ContentLength64 = 9;
+                    context.Response.OutputStream.Write("Not found"u8);
                 }
             }
             context.Response.Close();

@@ -34,6 +34,9 @@ public class PushTests : TestWebApp
         await phone.Run(() => Firebase.DeliverOpened(Notification("1")));
         await phone.Run(() => Firebase.DeliverReceived(Notification("2")));
         Assert.Equal(2, PushNotificationHelper.Notifications.Count);
+        // A replay while no web page is ready keeps the queue.
+        await phone.Run(PushNotificationHelper.NotifyQueuedNotifications);
+        Assert.Equal(2, PushNotificationHelper.Notifications.Count);
 
         await ShowMainPage();
         Assert.Equal(new[] { "1", "2" }.Select(id => "PushNotificationReceived {\"id\":\"" + id + "\",\"title\":\"Sale\"}"), await Calls(Tab(0)));

@@ -44,7 +44,7 @@ namespace QuaveVan.Helpers
 
         /// <summary>
         /// Returns the body as bytes, or null when no Content-Length is sent or the length is zero,
-        /// or when the request fails.
+        /// when the server answers an error status, or when the request fails.
         /// </summary>
         public static async Task<byte[]> Download(string baseUrl, string resource, IProgressHandler progressHandler = null)
         {
@@ -58,19 +58,22 @@ namespace QuaveVan.Helpers
 
                 var response = await httpClient.GetAsync(url);
 
-                // The failure branches only log a warning; execution then continues and reads
-                // response.Content below.
+                // The failure branches log a warning and answer null, so an error page is never
+                // taken for the download.
                 if (response == null)
                 {
                     Logger.Instance.Warn("DownloadHelper", "Response is null");
+                    return null;
                 }
                 else if (!response.IsSuccessStatusCode)
                 {
                     Logger.Instance.Warn("DownloadHelper", response.ReasonPhrase);
+                    return null;
                 }
                 else if (response.Content == null)
                 {
                     Logger.Instance.Warn("DownloadHelper", "Content is null");
+                    return null;
                 }
 
                 byte[] bytes = null;
@@ -132,7 +135,7 @@ namespace QuaveVan.Helpers
 
                 // GetResponseAsync throws WebException for error statuses, so most failures arrive
                 // at the WebException catch rather than the status check.
-                var response = (HttpWebResponse) (await WebRequest.Create(url).GetResponseAsync());
+                using var response = (HttpWebResponse) (await WebRequest.Create(url).GetResponseAsync());
 
                 if (response == null || response.StatusCode != HttpStatusCode.OK)
                 {

@@ -73,7 +73,7 @@ namespace QuaveVan.Helpers
         {
             var logger = GetLogger(className);
 
-            logger.Error(ex, GetMessage(methodName, lineNumber, ex.ToString(), className, LoggerLevels.ERROR));
+            logger.Debug(ex, GetMessage(methodName, lineNumber, ex.ToString(), className, LoggerLevels.DEBUG));
         }
 
         public void Error(object sender, Exception ex, [CallerMemberName] string methodName = "", [CallerFilePath] string filename = "", [CallerLineNumber] int lineNumber = 0)
@@ -206,13 +206,14 @@ namespace QuaveVan.Helpers
             {
                 if (!string.IsNullOrEmpty(nlogConfigPath))
                 {
-                    var stream = AssemblyHelper.GetEmbeddedResourceStream(nlogConfigPath);
+                    using var stream = AssemblyHelper.GetEmbeddedResourceStream(nlogConfigPath);
                     if (stream != null)
                     {
                         // The configuration is assigned only after the XML parses, so a bad file
                         // never replaces the current one. NLog then applies the new rules to
                         // loggers already handed out.
-                        LogManager.Configuration = new XmlLoggingConfiguration(XmlReader.Create(stream), nlogConfigPath);
+                        using var reader = XmlReader.Create(stream);
+                        LogManager.Configuration = new XmlLoggingConfiguration(reader, nlogConfigPath);
                         WriteToConsole("Logger configuration loaded");
                     }
                     else

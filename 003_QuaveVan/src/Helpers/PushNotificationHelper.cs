@@ -150,9 +150,12 @@ namespace QuaveVan.Helpers
                 // Payloads that serialize to the same text share a hash. The same data with keys
                 // in a different order is stored twice.
                 var hash = CryptoHelper.Hash(json);
-                if (!Notifications.ContainsKey(hash))
+                lock (syncLock)
                 {
-                    Notifications.Add(hash, json);
+                    if (!Notifications.ContainsKey(hash))
+                    {
+                        Notifications.Add(hash, json);
+                    }
                 }
 
             } catch (Exception ex) {
@@ -171,7 +174,12 @@ namespace QuaveVan.Helpers
             {
                 Logger.Instance.Debug("PushNotificationHelper");
 
-                foreach (string json in Notifications.Values)
+                // The queue is emptied before the replay, so a payload that still cannot be
+                // delivered is queued again by NotifyCurrentWebPage.
+                var queued = new List<object>(Notifications.Values);
+                Notifications.Clear();
+
+                foreach (string json in queued)
                 {
                     Logger.Instance.Debug("PushNotificationHelper", "Dequeue notification: " + json);
 
@@ -181,10 +189,6 @@ namespace QuaveVan.Helpers
 
                     NotifyCurrentWebPage(JsonConvert.DeserializeObject<Dictionary<string, object>>(json));
                 }
-
-                // Cleared after the loop because changing a Dictionary while enumerating its
-                // Values throws.
-                Notifications.Clear();
             }
         }
     }

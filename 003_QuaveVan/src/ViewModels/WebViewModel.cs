@@ -577,7 +577,7 @@ namespace QuaveVan.ViewModels
                 list.Clear();
                 foreach (HeaderButton button in buttons)
                 {
-                    if (button.Text.StartsWith("&") && button.Text.EndsWith(";"))
+                    if (button.Text != null && button.Text.StartsWith("&") && button.Text.EndsWith(";"))
                     {
                         button.Text = HttpUtility.HtmlDecode(button.Text);
                     }
@@ -615,13 +615,13 @@ namespace QuaveVan.ViewModels
                                         {
                                             Logger.Instance.Debug(this, e.Message);
                                         }
+                                        return true;
                                     }
                                 }
                             }
                         }
                     }
                 }
-                return true;
             }
             catch (Exception e)
             {

@@ -8,7 +8,11 @@ namespace QuaveVan.Droid.Dependency
     {
         public string GetDeviceId()
         {
-            return global::Android.OS.Build.Serial;
+            // Build.Serial answers "unknown" from Android 8 on, where the Android ID tells the
+            // devices apart.
+            if (global::Android.OS.Build.VERSION.SdkInt < global::Android.OS.BuildVersionCodes.O)
+                return global::Android.OS.Build.Serial;
+            return global::Android.Provider.Settings.Secure.GetString(global::Android.App.Application.Context.ContentResolver, global::Android.Provider.Settings.Secure.AndroidId);
         }
 
         public void OpenUrl(string url)
