@@ -7,7 +7,7 @@ using QuaveVan.Resx;
 namespace Customer.Droid
 {
     [Application]
-    public class Application : QuaveVanlication
+    public class Application : QuaveVanApplication
     {
         /// <summary>
         /// Runtime requires this handle constructor to create the managed application object.

@@ -91,9 +91,9 @@ namespace QuaveVan.Droid.Handlers
             {
                 this.webViewModel = (VirtualView as QuaveVan.Views.DorbeRioWebView).BindingContext as WebViewModel;
                 WeakReferenceMessenger.Default.Register<WebViewModel, string>(this,
-                    "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, uri) =>
+                    "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, viewModel) =>
                     {
-                        if (this.webViewModel == uri)
+                        if (this.webViewModel == viewModel)
                         {
                             ClearCache(platformView);
                             platformView.LoadUrl(platformView.Url);
@@ -153,12 +153,12 @@ namespace QuaveVan.Droid.Handlers
     /// </summary>
     public class JSBridge : Java.Lang.Object
     {
-        readonly WeakReference<WebViewHandler> hybridWebViewRenderer;
+        readonly WeakReference<WebViewHandler> handlerReference;
 
         public JSBridge(WebViewHandler webViewHandler)
         {
             Logger.Instance.Debug(this);
-            hybridWebViewRenderer = new WeakReference<WebViewHandler>(webViewHandler);
+            handlerReference = new WeakReference<WebViewHandler>(webViewHandler);
         }
 
         [global::Android.Webkit.JavascriptInterface]
@@ -167,15 +167,15 @@ namespace QuaveVan.Droid.Handlers
         {
             Logger.Instance.Debug(this, "data: " + data);
 
-            if (hybridWebViewRenderer != null && hybridWebViewRenderer.TryGetTarget(out WebViewHandler hybridRenderer))
+            if (handlerReference != null && handlerReference.TryGetTarget(out WebViewHandler handler))
             {
                 MainThread.BeginInvokeOnMainThread(async () =>
                 {
                     try
                     {
-                        if (hybridRenderer != null && hybridRenderer.VirtualView != null)
+                        if (handler != null && handler.VirtualView != null)
                         {
-                            await (hybridRenderer.VirtualView as Views.DorbeRioWebView).InvokeFunction(data);
+                            await (handler.VirtualView as Views.DorbeRioWebView).InvokeFunction(data);
                         }
                     }
                     catch (Exception exc)
@@ -211,9 +211,9 @@ namespace QuaveVan.Droid.Handlers
             if (VirtualView is not null)
             {
                 webViewModel = (VirtualView as HybridWebView).BindingContext as WebViewModel;
-                WeakReferenceMessenger.Default.Register<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, uri) =>
+                WeakReferenceMessenger.Default.Register<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, viewModel) =>
                 {
-                    if (this.webViewModel == uri)
+                    if (this.webViewModel == viewModel)
                     {
                         this.ClearCache(platformView);
                         platformView.LoadUrl(platformView.Url);
