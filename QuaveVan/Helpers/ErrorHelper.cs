@@ -15,7 +15,7 @@ namespace QuaveVan.Helpers
             Logger.Instance.Debug("ErrorHelper");
             try
             {
-                if (System.Diagnostics.Debugger.IsAttached == true)
+                if (System.Diagnostics.Debugger.IsAttached)
                 {
                     Logger.Instance.Debug(sender, ex, methodName, filename, lineNumber);
                 }

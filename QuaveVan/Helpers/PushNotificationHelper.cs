@@ -111,11 +111,10 @@ namespace QuaveVan.Helpers
 
             try
             {
-                if (Application.Current?.MainPage is MainPage) 
+                if (Application.Current?.MainPage is MainPage mainPage)
                 {
                     Logger.Instance.Debug("PushNotificationHelper", "Application.Current.MainPage is MainPage");
-                    var mainPage = Application.Current?.MainPage as MainPage;
-                    if (mainPage != null && mainPage.ViewModel != null && mainPage.ViewModel.IsWebAppReady)
+                    if (mainPage.ViewModel != null && mainPage.ViewModel.IsWebAppReady)
                     {
                         Logger.Instance.Debug("PushNotificationHelper", "mainPage.ViewModel.IsWebAppReady");
                         var navigationPage = mainPage.CurrentPage as NavigationPage;

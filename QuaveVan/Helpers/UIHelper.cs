@@ -154,9 +154,8 @@ public static class UIHelper
         public static void ReturnCommand(object obj)
         {
             Logger.Instance.Debug("UIHelper");
-            if (obj is Button)
+            if (obj is Button b)
             {
-                var b = obj as Button;
                 // A button with no command set will throw here.
                 b.Command.Execute(null);
             }

@@ -20,13 +20,11 @@ public partial class DownloadPage : ContentPage
         // Runs off the UI thread so the spinner keeps turning during the download.
         Task.Run(async () =>
         {
-            Configuration config = Configuration.Instance;
-
             //  awaiting the download and decompression
             String path = await (BindingContext as DownloadViewModel).DownloadAppZip();
 
             //  setting the index path in the configuration
-            config.IndexPath = path;
+            Configuration.Instance.IndexPath = path;
 
             //  change to the main page
             MainThread.BeginInvokeOnMainThread(() =>

@@ -60,7 +60,7 @@ namespace QuaveVan.ViewModels
             // of dividing by zero.
             if (total > 0)
             {
-                ProgressValue = ((double)current) / ((double)total);
+                ProgressValue = (double)current / total;
             }
             else
             {
@@ -146,7 +146,7 @@ namespace QuaveVan.ViewModels
                     {
                         // Set before each file, so it tops out at (n-1)/n. For example, 4 lines
                         // give 0, 0.25, 0.5, 0.75. Blank lines still count toward n.
-                        ProgressValue = ((double)i) / ((double)files.Length);
+                        ProgressValue = (double)i / files.Length;
                         // Trimming '\r' handles CRLF lists. An empty entry, such as the one after
                         // a trailing newline, is skipped.
                         string file = files[i].Trim(' ', '\n', '\r');

@@ -894,7 +894,6 @@ namespace QuaveVan.ViewModels
             try
             {
                 Configuration.Instance.IsWizardShown = false;
-                Page p = new WebPage();
                 Application.Current.MainPage = new WebPage()
                 {
                     Route = "wizard"

@@ -75,9 +75,9 @@ namespace QuaveVan.Views
                     Logger.Instance.Debug(this, data);
                 }
 
-                var func = functions[msg!.Key];
+                var func = functions[msg.Key];
                 var invokeFunction = func.GetType().GetMethod("Invoke")!;
-                var functionResult = invokeFunction.Invoke(functions[msg.Key], new object[] { msg.Payload! });
+                var functionResult = invokeFunction.Invoke(func, new object[] { msg.Payload! });
 
                 if (!String.IsNullOrEmpty(msg.PromiseId))
                 {
@@ -131,7 +131,7 @@ namespace QuaveVan.Views
             {
                 Logger.Instance.Debug(this, "result is null");
             }
-            else if (result!.Length == 0)
+            else if (result.Length == 0)
             {
                 Logger.Instance.Debug(this, "result is empty");
             }
@@ -158,7 +158,7 @@ namespace QuaveVan.Views
             {
                 Logger.Instance.Debug(this, "result is null");
             }
-            else if (result!.Length == 0)
+            else if (result.Length == 0)
             {
                 Logger.Instance.Debug(this, "result is empty");
             }
