@@ -26,7 +26,7 @@ public partial class App : Application
 
         Helpers.PushNotificationHelper.InitCrossFirebaseEventHandlers();
 
-        WeakReferenceMessenger.Default.Register<string, string>(this, "MESSAGING_CENTER_CONTENT_PROCESS_DID_TERMINATE", (sender, route) =>
+        WeakReferenceMessenger.Default.Register<string, string>(this, Models.Constants.MESSAGING_CENTER_CONTENT_PROCESS_DID_TERMINATE, (sender, route) =>
         {
             Helpers.Logger.Instance.Debug(this, "TerminatedWebViewRoutes: " + route);
 

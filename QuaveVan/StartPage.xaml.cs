@@ -44,7 +44,7 @@ namespace QuaveVan
 
                         Application.Current.MainPage = new WebPage()
                         {
-                            Route = "wizard"
+                            Route = Constants.ROUTE_WIZARD
                         };
                     }
                     else

@@ -231,7 +231,7 @@ namespace QuaveVan.ViewModels
                     // not yet marked as shown.
                     if (Configuration.Instance.IsWizardEnabled && !Configuration.Instance.IsWizardShown)
                     {
-                        Application.Current!.MainPage = new WebPage { Route = "wizard" };
+                        Application.Current!.MainPage = new WebPage { Route = Constants.ROUTE_WIZARD };
                     }
                     else
                     {

@@ -79,7 +79,7 @@ namespace QuaveVan.ViewModels
                 string dirName = split[split.Length - 1];
                 string rootUrl = url.Substring(0, url.Length - dirName.Length - 1);
 
-                string zipFileName = dirName + ".zip";
+                string zipFileName = dirName + Constants.ZIP_EXT;
                 byte[] bytes = await DownloadHelper.Download(rootUrl, zipFileName, this);
 
                 string pathToDest = $"{FileSystem.AppDataDirectory}/{zipFileName}";
@@ -91,7 +91,7 @@ namespace QuaveVan.ViewModels
                 // previous app folder and any "__MACOSX" folder are therefore removed first. The
                 // archive must hold a top-level folder named dirName.
                 if (Directory.Exists(pathToTargetDir)) Directory.Delete(pathToTargetDir, true);
-                string pathToMAC = $"{FileSystem.AppDataDirectory}/__MACOSX";
+                string pathToMAC = $"{FileSystem.AppDataDirectory}/{Constants.MACOSX_FOLDER}";
                 if (Directory.Exists(pathToMAC)) Directory.Delete(pathToMAC, true);
 
                 // Unzip file
@@ -101,7 +101,7 @@ namespace QuaveVan.ViewModels
                 File.Delete(pathToDest);
 
                 //base replace
-                string indexFilePath = $"{FileSystem.AppDataDirectory}/{dirName}/{"index.html"}";
+                string indexFilePath = $"{FileSystem.AppDataDirectory}/{dirName}/{Constants.INDEX_HTML}";
                 string content = File.ReadAllText(indexFilePath);
                 // The base tag becomes <base href="./"/>. Relative links then resolve inside the
                 // local folder.
@@ -134,7 +134,7 @@ namespace QuaveVan.ViewModels
                 string indexPath = null;
                 // Expects a newline-separated list of paths relative to Url. With a null result
                 // nothing is cleared and null is returned.
-                string filesString = await DownloadHelper.DownloadString(Configuration.Instance.Url, "Files.aspx");
+                string filesString = await DownloadHelper.DownloadString(Configuration.Instance.Url, Constants.FILES);
                 if (filesString != null)
                 {
                     // The app folder is cleared only after the list has arrived, so a failed list
@@ -157,7 +157,7 @@ namespace QuaveVan.ViewModels
                         string path = await DownloadHelper.DownloadFile(Configuration.Instance.Url, file);
                         // Matches only an entry that is exactly "index.html", in any letter case.
                         // "sub/index.html" is not treated as the index.
-                        if (!string.IsNullOrEmpty(path) && file.ToLower().Equals("index.html".ToLower()))
+                        if (!string.IsNullOrEmpty(path) && file.ToLower().Equals(Constants.INDEX_HTML.ToLower()))
                         {
                             indexPath = path;
                             string content = File.ReadAllText(path);

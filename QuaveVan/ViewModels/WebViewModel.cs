@@ -609,7 +609,7 @@ namespace QuaveVan.ViewModels
                                         MainViewModel.TabbedPage.CurrentPage = page;
                                         try
                                         {
-                                            WeakReferenceMessenger.Default.Send(page, "MESSAGING_CENTER_TAB_SELECT");
+                                            WeakReferenceMessenger.Default.Send(page, Constants.MESSAGING_CENTER_TAB_SELECT);
                                         }
                                         catch (TargetInvocationException e)
                                         {
@@ -896,7 +896,7 @@ namespace QuaveVan.ViewModels
                 Configuration.Instance.IsWizardShown = false;
                 Application.Current.MainPage = new WebPage()
                 {
-                    Route = "wizard"
+                    Route = Constants.ROUTE_WIZARD
                 };
                 return true;
             }
@@ -1184,7 +1184,7 @@ namespace QuaveVan.ViewModels
 
                 try
                 {
-                    WeakReferenceMessenger.Default.Send(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD");
+                    WeakReferenceMessenger.Default.Send(this, Constants.MESSAGING_CENTER_WEB_VIEW_RELOAD);
                 }
                 catch (TargetInvocationException e)
                 {

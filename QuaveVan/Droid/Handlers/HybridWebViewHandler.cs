@@ -6,6 +6,7 @@ using Microsoft.Maui.Devices;
 using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
 using QuaveVan.Helpers;
+using QuaveVan.Models;
 using QuaveVan.ViewModels;
 using HybridWebView = QuaveVan.Views.HybridWebView;
 using System;
@@ -31,7 +32,7 @@ namespace QuaveVan.Droid.Handlers
             var route = ((handler.VirtualView as BindableObject)?.BindingContext as WebViewModel)?.Route;
             Logger.Instance.Debug(this, "route: " + route);
 
-            WeakReferenceMessenger.Default.Send(route, "MESSAGING_CENTER_CONTENT_PROCESS_DID_TERMINATE");
+            WeakReferenceMessenger.Default.Send(route, Constants.MESSAGING_CENTER_CONTENT_PROCESS_DID_TERMINATE);
             return true;
         }
     }
@@ -91,7 +92,7 @@ namespace QuaveVan.Droid.Handlers
             {
                 this.webViewModel = (VirtualView as QuaveVan.Views.DorbeRioWebView).BindingContext as WebViewModel;
                 WeakReferenceMessenger.Default.Register<WebViewModel, string>(this,
-                    "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, viewModel) =>
+                    Constants.MESSAGING_CENTER_WEB_VIEW_RELOAD, (sender, viewModel) =>
                     {
                         if (this.webViewModel == viewModel)
                         {
@@ -142,7 +143,7 @@ namespace QuaveVan.Droid.Handlers
         {
             Logger.Instance.Debug(this);
 
-            WeakReferenceMessenger.Default.Unregister<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD");
+            WeakReferenceMessenger.Default.Unregister<WebViewModel, string>(this, Constants.MESSAGING_CENTER_WEB_VIEW_RELOAD);
 
             base.DisconnectHandler(platformView);
         }
@@ -211,7 +212,7 @@ namespace QuaveVan.Droid.Handlers
             if (VirtualView is not null)
             {
                 webViewModel = (VirtualView as HybridWebView).BindingContext as WebViewModel;
-                WeakReferenceMessenger.Default.Register<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD", (sender, viewModel) =>
+                WeakReferenceMessenger.Default.Register<WebViewModel, string>(this, Constants.MESSAGING_CENTER_WEB_VIEW_RELOAD, (sender, viewModel) =>
                 {
                     if (this.webViewModel == viewModel)
                     {
@@ -254,7 +255,7 @@ namespace QuaveVan.Droid.Handlers
         protected override void DisconnectHandler(Android.Webkit.WebView platformView)
         {
             Logger.Instance.Debug(this);
-            WeakReferenceMessenger.Default.Unregister<WebViewModel, string>(this, "MESSAGING_CENTER_WEB_VIEW_RELOAD");
+            WeakReferenceMessenger.Default.Unregister<WebViewModel, string>(this, Constants.MESSAGING_CENTER_WEB_VIEW_RELOAD);
             base.DisconnectHandler(platformView);
         }
     }
